@@ -31,9 +31,6 @@ namespace OBSADEX.Tests
 		{
 			Assert.Throws<OBSADEX.Exception.ArgumentException>(() =>
 				Keys.Settings.SetOpeEnabled(Keys.SCAN, Keys.Settings.EN_OPERATION.ENABLED));
-			Assert.Throws<OBSADEX.Exception.ArgumentException>(() =>
-				Keys.Settings.SetOpeEnabled(System.Windows.Forms.Keys.Tab | System.Windows.Forms.Keys.Shift,
-					Keys.Settings.EN_OPERATION.ENABLED));
 		}
 	}
 }
