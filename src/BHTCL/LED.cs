@@ -121,12 +121,13 @@ namespace OBSADEX.BHTCL
 						"The specified control \"" + value.ToString() + "\" is invalid.");
 				}
                 
-				// A native INVALID_PARAMETER is let through without an exception; any other
-				// failure is reported as an invalid device.
-				if((ret != Win32.EN_ERROR.SUCCESS) &&
-					(ret != Win32.EN_ERROR.INVALID_PARAMETER)) {
-					throw new OBSADEX.Exception.ArgumentException(
-						"The specified device \"" + device.ToString() + "\" is invalid.");
+				if(ret != Win32.EN_ERROR.SUCCESS) {
+					if(ret == Win32.EN_ERROR.INVALID_PARAMETER) {
+						throw new OBSADEX.Exception.ArgumentException(
+							"The specified device \"" + device.ToString() + "\" is invalid.");
+					} else {
+						throw new System.SystemException();
+					}
 				}
 			}
 			get {

@@ -20,8 +20,6 @@ namespace OBSADEX.BHTCL
 		{
 			Win32.EN_ERROR	ret;
 
-			// Only INVALID_PARAMETER is turned into an exception; any other non-success result
-			// returns silently.
 			ret = BHT_ShutdownSystem(mode);
 			if(ret != Win32.EN_ERROR.SUCCESS)
 			{
@@ -29,6 +27,8 @@ namespace OBSADEX.BHTCL
 					throw new OBSADEX.Exception.ArgumentException(
 						"Specified mode for ShutDown \"" + mode.ToString() + "\" is invalid."
 					);
+				} else {
+					throw new System.SystemException();
 				}
 			}
 			return;
