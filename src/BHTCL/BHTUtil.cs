@@ -731,11 +731,11 @@ namespace OBSADEX.BHTCL
             get
             {
                 Win32.EN_ERROR rtn = Win32.EN_ERROR.SUCCESS;
-                uint p_msd;
+                uint status;
 
                 // The status comes back through an out parameter and is used only after the return
                 // code is checked.
-                rtn = BHT_BT_GetPowerStatus(out p_msd);
+                rtn = BHT_BT_GetPowerStatus(out status);
                 if (rtn != Win32.EN_ERROR.SUCCESS)
                 {
                     // DEV_NOT_EXIST becomes DeviceNotFoundException, and any other failure becomes
@@ -751,7 +751,7 @@ namespace OBSADEX.BHTCL
                 }
                 // The native uint is cast straight to EN_POWER. A status other than 0 or 1 is
                 // returned as an unnamed value.
-                return (EN_POWER)p_msd;
+                return (EN_POWER)status;
             }
             set
             {
