@@ -552,13 +552,13 @@ namespace OBSADEX.BHTCL
                 {
                     // The value is returned as the raw stored integer. This class applies no unit
                     // conversion or range limit in either direction.
-                    return (int)SysSettings.GetSysSettingDW((uint)EN_SETTINGS_INT.PWRDOWN_TIME, EN_SETTINGS_INT.PWRDOWN_TIME.ToString());
+                    return SysSettings.GetSysSettingDW((uint)EN_SETTINGS_INT.PWRDOWN_TIME, EN_SETTINGS_INT.PWRDOWN_TIME.ToString());
                 }
                 set
                 {
                     // Any int, including zero or a negative number, is forwarded unchanged.
                     // Whether it is accepted depends on SysSettings.
-                    SysSettings.SetSysSettingDW((uint)EN_SETTINGS_INT.PWRDOWN_TIME, (int)value, EN_SETTINGS_INT.PWRDOWN_TIME.ToString());
+                    SysSettings.SetSysSettingDW((uint)EN_SETTINGS_INT.PWRDOWN_TIME, value, EN_SETTINGS_INT.PWRDOWN_TIME.ToString());
                 }
             }
 

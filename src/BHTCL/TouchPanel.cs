@@ -21,7 +21,7 @@ namespace OBSADEX.BHTCL
 				set {
 					SysSettings.SetSysSettingDW(
 						(uint)EN_SETTINGS_INT.ENABLED,
-						(int)value,
+						value,
 						EN_SETTINGS_INT.ENABLED.ToString()
 					);
 				}
