@@ -170,7 +170,7 @@ namespace OBSADEX
 		/// handle and must pass it to CloseDevice.
 		/// </summary>
 		internal static IntPtr OpenDevice(string deviceName) {
-			IntPtr	ret = (System.IntPtr)(-1);
+			IntPtr	ret = (System.IntPtr)INVALID_HANDLE_VALUE;
 
 			ret = CREATE_FILE(
 				deviceName,
@@ -182,9 +182,9 @@ namespace OBSADEX
 				System.IntPtr.Zero
 			);
 
-			// -1 is INVALID_HANDLE_VALUE. TOO_MANY_OPEN_FILES is reported as already opened
-			// because the handle is opened without sharing.
-			if(ret == (System.IntPtr)(-1)) {
+			// TOO_MANY_OPEN_FILES is reported as already opened because the handle is opened
+			// without sharing.
+			if(ret == (System.IntPtr)INVALID_HANDLE_VALUE) {
 				EN_ERROR	ret2 = (EN_ERROR)(uint)Marshal.GetLastWin32Error();
 				if(ret2 == EN_ERROR.TOO_MANY_OPEN_FILES) {
 					throw new OBSADEX.Exception.SecurityException(deviceName + " is already opened.");
